@@ -115,6 +115,7 @@ public partial class FightingUI : UIBase
             case "info_back_btn":
                 {
                     m_pMyInfo.SetActive(false);
+                    uiBaseOffBlur();
                     Singleton<FHADs>.Instance.m_AdCombine.Combine_Show(AD_TYPE.BANNER, ADMOB_TYPE.BAND, false);
                 }
                 break;
@@ -575,13 +576,13 @@ public partial class FightingUI : UIBase
 
             case "Button_Retry":
                 {
-                    // m_bFlagCheck is set before the network check, so further retry taps are
-                    // ignored while it stays true, including after the offline message.
+                    // m_bFlagCheck is set on the online path only, so further retry taps are
+                    // ignored while the ad runs, but not after the offline message.
                     if (!m_bFlagCheck)
                     {
-                        m_bFlagCheck = true;
                         if (Application.internetReachability != NetworkReachability.NotReachable)
                         {
+                            m_bFlagCheck = true;
                             Singleton<FHPlatform>.Instance.AnalyticsLogScreen("ADRetry_Click");
                             Singleton<FHAdblix>.Instance.ActivityUserRetentionAdView("AdMob_Retry");
                             Singleton<FHADs>.Instance.m_AdCombine.Combine_Show(AD_TYPE.BANNER, ADMOB_TYPE.FULL, true);
@@ -613,8 +614,8 @@ public partial class FightingUI : UIBase
                         Singleton<FHADs>.Instance.m_AdCombine.Combine_Show(AD_TYPE.BANNER, ADMOB_TYPE.BAND, false);
                         m_pMyChar.SecretMode = false;
 
-                        // Each MOVE_ value maps to one scene. A value with no case here changes no
-                        // scene but still resets the challenge state below.
+                        // Each MOVE_ value maps to one scene; the challenge state below is reset
+                        // after it.
                         switch (uiBaseChangeSceneNumber)
                         {
                             case FightingScene.MOVE_MAP:
@@ -637,6 +638,9 @@ public partial class FightingUI : UIBase
                                 break;
                             case FightingScene.MOVE_Language:
                                 GlobalData.OnNextScene("Language", false, "Fishing");
+                                break;
+                            case FightingScene.MOVE_Main:
+                                GlobalData.OnNextScene("Lobby", false, string.Empty);
                                 break;
                         }
                         m_pMyChar.m_flagChallenge = false;
@@ -668,9 +672,10 @@ public partial class FightingUI : UIBase
                     else if (m_wSelectType == FightingScene.SELECT_SIGN_OUT)
                     {
                         CloseSelectPopup();
-                        // The platform user id and name are stored before the Logo scene reloads,
-                        // and menu, challenge, retry and camera flags are reset so the next
-                        // session starts clean.
+                        // Signing out comes first, so the platform user id and name stored are
+                        // those left after it. Menu, challenge, retry and camera flags are reset
+                        // so the next session starts clean.
+                        Singleton<FHPlatform>.Instance.SignOut();
                         SecurityPlayerPrefs.UserID = Social.Active.localUser.id;
                         SecurityPlayerPrefs.UserName = Social.Active.localUser.userName;
                         m_pMyChar.SaveUserID();
@@ -882,13 +887,6 @@ public partial class FightingUI : UIBase
 
                         CloseSelectPopup();
                         GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
-
-                        // Cancelling the sign-out prompt is what signs the user out. Confirming
-                        // keeps the account and reloads the Logo scene instead.
-                        if(m_wSelectType == FightingScene.SELECT_SIGN_OUT)
-                        {
-                            Singleton<FHPlatform>.Instance.SignOut();
-                        }
                     }
                 }
                 break;
