@@ -341,11 +341,7 @@ public partial class FightingUI
 
     public void GetNormalItem()
     {
-        m_pMyChar.m_dwMoney += 100;
-        m_pMyChar.SaveMoney();
-        SetTopUI();
-        m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate((ushort)MESSAGE.REWARD_OK);
-        uiBasePopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], true, 100, false, false, false, false, false, false, false);
+        GiveCoins(100);
         PickUp();
     }
 
@@ -367,11 +363,17 @@ public partial class FightingUI
 
     public void FreeGold()
     {
-        m_pMyChar.m_dwMoney += 500;
+        GiveCoins(500);
+    }
+
+    // Pays coins and says so in the reward popup.
+    private void GiveCoins(uint dwMoney)
+    {
+        m_pMyChar.m_dwMoney += dwMoney;
         m_pMyChar.SaveMoney();
         SetTopUI();
         m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate((ushort)MESSAGE.REWARD_OK);
-        uiBasePopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], true, 500, false, false, false, false, false, false, false);
+        uiBasePopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], true, (int)dwMoney, false, false, false, false, false, false, false);
     }
 
     public void ViewScreenShotLogo()
