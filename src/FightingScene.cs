@@ -7,7 +7,7 @@ public class FightingScene
     public const int SELECT_GOOGLE_PLAY = 3;
     public const int SELECT_USER_LOAD = 4;
     public const int SELECT_SIGN_OUT = 5;
-    public const int SELECT_SCCESS = 7;
+    public const int SELECT_SUCCESS = 7;
     public const int SELECT_BOAT_SHOP = 8;
     public const int SELECT_GAME = 9;
     public const int SELECT_GAME_EXIT = 10;

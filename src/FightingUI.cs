@@ -374,13 +374,13 @@ public partial class FightingUI : UIBase
                                 m_pMyChar.m_flagOpenSecret = true;
                                 // The secret mode stays open for 600 seconds (10 minutes) from
                                 // now, measured with UnbiasedTime rather than the device clock.
-                                m_pMyChar.m_wSecretOpenEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds(600d);
+                                m_pMyChar.m_SecretOpenEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds(600d);
                                 m_pMyChar.SaveFlagOpenSecret();
 
                                 m_pSecretBtn.SetActive(true);
                                 m_pSecretOffBtn.SetActive(false);
                                 m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate((ushort)MESSAGE.SECRET_OPEN);
-                                uiBaseSelectPopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], FightingScene.SELECT_SCCESS);
+                                uiBaseSelectPopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], FightingScene.SELECT_SUCCESS);
 
                                 GlobalData.QuestCountUp((int)QUEST_TYPE.DOOR, 0);
                                 QuestStateCheck();
@@ -487,13 +487,13 @@ public partial class FightingUI : UIBase
                                 {
                                     m_pMyChar.m_rewardClickNum = 0;
                                     m_pMyChar.m_flagOpenSecret = true;
-                                    m_pMyChar.m_wSecretOpenEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds(600d);
+                                    m_pMyChar.m_SecretOpenEndTimestamp = UnbiasedTime.Instance.Now().AddSeconds(600d);
                                     m_pMyChar.SaveFlagOpenSecret();
 
                                     m_pSecretBtn.SetActive(true);
                                     m_pSecretOffBtn.SetActive(false);
                                     m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate((ushort)MESSAGE.SECRET_OPEN);
-                                    uiBaseSelectPopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], FightingScene.SELECT_SCCESS);
+                                    uiBaseSelectPopup(m_pMessageTemplate.m_szDesc[m_pMyChar.m_wLanguage], FightingScene.SELECT_SUCCESS);
 
                                     GlobalData.QuestCountUp((int)QUEST_TYPE.DOOR, 0);
                                     QuestStateCheck();
@@ -693,7 +693,7 @@ public partial class FightingUI : UIBase
                         CloseCsPopup();
                         VelrovoCS("Fishing");
                     }
-                    else if (m_wSelectType == FightingScene.SELECT_SCCESS)
+                    else if (m_wSelectType == FightingScene.SELECT_SUCCESS)
                     {
                         GlobalData.g_IsOnMenu = false;
                         m_pMyChar.SecretMode = true;
@@ -982,13 +982,13 @@ public partial class FightingUI : UIBase
                 break;
             case "LureBuffBtn":
                 {
-                    if (m_pMyChar.m_wLureEffect)
+                    if (m_pMyChar.m_flagLureEffect)
                     {
                         // Dividing the remaining time by 60 gives the whole-unit count shown in
                         // the popup, truncated by the int cast. For example, 150 gives 2.5, shown
                         // as 2. Below 60, the fixed text template 148 is used instead.
-                        float fPos = m_pMyChar.m_wLureEffectTime / 60f;
-                        if (fPos < 1)
+                        float fMinutes = m_pMyChar.m_wLureEffectTime / 60f;
+                        if (fMinutes < 1)
                         {
                             OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate((ushort)58, m_pMyChar.m_wLanguage) + "50%",
                             GlobalData.g_UITemplateMgr.GetTemplate((ushort)146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate((ushort)148, m_pMyChar.m_wLanguage) + "", 0, true);
@@ -996,7 +996,7 @@ public partial class FightingUI : UIBase
                         else
                         {
                             OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate((ushort)58, m_pMyChar.m_wLanguage) + "50%",
-                            string.Format(GlobalData.g_UITemplateMgr.GetTemplate((ushort)146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate((ushort)147, m_pMyChar.m_wLanguage), (int)fPos), 0, true);
+                            string.Format(GlobalData.g_UITemplateMgr.GetTemplate((ushort)146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate((ushort)147, m_pMyChar.m_wLanguage), (int)fMinutes), 0, true);
                         }
                     }
                 }
@@ -1004,7 +1004,7 @@ public partial class FightingUI : UIBase
             case "Hot_item_btn":
                 {
                     // The ad-boat timer is zeroed only while the ad boat is not active.
-                    if (!m_pMyChar.m_wflagAdBoat)
+                    if (!m_pMyChar.m_flagAdBoat)
                     {
                         m_pMyChar.m_wAdBoatTime = 0;
                     }

@@ -229,7 +229,7 @@ public partial class FightingUI
     // True while the secret door is open; once its time is over the door closes, saved.
     public bool OpenSecretCheck()
     {
-        if (m_pMyChar.m_flagOpenSecret && UnbiasedTime.Instance.Now() >= m_pMyChar.m_wSecretOpenEndTimestamp)
+        if (m_pMyChar.m_flagOpenSecret && UnbiasedTime.Instance.Now() >= m_pMyChar.m_SecretOpenEndTimestamp)
         {
             m_pMyChar.m_flagOpenSecret = false;
             m_pMyChar.SaveFlagOpenSecret();

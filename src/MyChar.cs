@@ -16,11 +16,11 @@ public class MyChar
     public uint m_dwMultiMoney;
     public long m_biCurrentExp;
     public long m_biTotalExp;
-    public DateTime m_wSecretOpenEndTimestamp;
+    public DateTime m_SecretOpenEndTimestamp;
 
     public bool SecretMode;
-    public bool m_wLureEffect;
-    public bool m_wflagAdBoat;
+    public bool m_flagLureEffect;
+    public bool m_flagAdBoat;
     public bool m_flagOnePunch;
     public bool m_flagOpenSecret;
     public bool m_flagRetry;
@@ -72,7 +72,7 @@ public class MyChar
         m_wRewardFishCount = (ushort)PlayerPrefs.GetInt("RewardFishCount", 0);
         m_rewardClickNum = PlayerPrefs.GetInt("RewardClickNum", 0);
         m_flagOpenSecret = PlayerPrefs.GetInt("FlagOpenSecret", 0) == 1;
-        m_wSecretOpenEndTimestamp = new DateTime(long.Parse(PlayerPrefs.GetString("SecretOpenEnd", "0")));
+        m_SecretOpenEndTimestamp = new DateTime(long.Parse(PlayerPrefs.GetString("SecretOpenEnd", "0")));
         m_flagTutorial = PlayerPrefs.GetInt("Tutorial", 0) == 1;
         CapsuleItemSTime = PlayerPrefs.GetInt("CapsuleItemSTime", 0);
         isShowCapsuleItemSTime = PlayerPrefs.GetInt("ShowCapsuleItemSTime", 0) == 1;
@@ -141,7 +141,7 @@ public class MyChar
     public void SaveFlagOpenSecret()
     {
         PlayerPrefs.SetInt("FlagOpenSecret", m_flagOpenSecret ? 1 : 0);
-        PlayerPrefs.SetString("SecretOpenEnd", m_wSecretOpenEndTimestamp.Ticks.ToString());
+        PlayerPrefs.SetString("SecretOpenEnd", m_SecretOpenEndTimestamp.Ticks.ToString());
     }
 
     public void SaveTutorial()

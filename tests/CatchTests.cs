@@ -142,10 +142,10 @@ public class CatchTests : SceneTest
     public void HotItemZeroesTheAdBoatTimerOnlyWithNoAdBoat()
     {
         m_pMyChar.m_wAdBoatTime = 30;
-        m_pMyChar.m_wflagAdBoat = true;
+        m_pMyChar.m_flagAdBoat = true;
         Tap("Hot_item_btn");
         Assert.Equal(30, m_pMyChar.m_wAdBoatTime);
-        m_pMyChar.m_wflagAdBoat = false;
+        m_pMyChar.m_flagAdBoat = false;
         Tap("Hot_item_btn");
         Assert.Equal(0, m_pMyChar.m_wAdBoatTime);
     }

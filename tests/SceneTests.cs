@@ -19,7 +19,7 @@ public class SceneTests : SceneTest
         m_pMyChar.m_QuestNewCheck = true;
         m_pMyChar.SaveQuestNewCheck();
         m_pMyChar.m_flagOpenSecret = true;
-        m_pMyChar.m_wSecretOpenEndTimestamp = DateTime.Now.AddSeconds(600);
+        m_pMyChar.m_SecretOpenEndTimestamp = DateTime.Now.AddSeconds(600);
         m_pMyChar.SaveFlagOpenSecret();
         Tap("Pause_btn");
 
@@ -52,7 +52,7 @@ public class SceneTests : SceneTest
         m_pMyChar.m_rewardClickNum = 2;
         m_pMyChar.SaveRewardClickNum();
         m_pMyChar.m_flagOpenSecret = true;
-        m_pMyChar.m_wSecretOpenEndTimestamp = new DateTime(2030, 1, 2);
+        m_pMyChar.m_SecretOpenEndTimestamp = new DateTime(2030, 1, 2);
         m_pMyChar.SaveFlagOpenSecret();
         m_pMyChar.m_flagTutorial = true;
         m_pMyChar.SaveTutorial();
@@ -74,7 +74,7 @@ public class SceneTests : SceneTest
         Assert.Equal((10u, 11u), (pSaved.m_dwMoney, pSaved.m_dwMultiMoney));
         Assert.Equal((2, 50L, 200L), (pSaved.m_wLevel, pSaved.m_biCurrentExp, pSaved.m_biTotalExp));
         Assert.Equal((3, 2), (pSaved.m_wRewardFishCount, pSaved.m_rewardClickNum));
-        Assert.Equal((true, new DateTime(2030, 1, 2), true), (pSaved.m_flagOpenSecret, pSaved.m_wSecretOpenEndTimestamp, pSaved.m_flagTutorial));
+        Assert.Equal((true, new DateTime(2030, 1, 2), true), (pSaved.m_flagOpenSecret, pSaved.m_SecretOpenEndTimestamp, pSaved.m_flagTutorial));
         Assert.Equal((4, true, 6, false), (pSaved.CapsuleItemSTime, pSaved.isShowCapsuleItemSTime, pSaved.CapsuleItemCoin, pSaved.isShowCapsuleItemCoin));
         Assert.Equal((3, 3, 1), (pSaved.m_flagSmelting, pSaved.m_QuestID, pSaved.m_QuestCount));
         Assert.Equal((7, 2), (pSaved.m_rewardGetNum, pSaved.m_nTreasureCount));
@@ -109,7 +109,7 @@ public class SceneTests : SceneTest
     [Fact]
     public void LureBuffShowsItsMinutesOrUnderAMinute()
     {
-        m_pMyChar.m_wLureEffect = true;
+        m_pMyChar.m_flagLureEffect = true;
         m_pMyChar.m_wLureEffectTime = 150;
         Tap("LureBuffBtn");
         Assert.Equal("Lure effect 50%", Label("TextPopup_Title"));
@@ -205,7 +205,7 @@ public class SceneTests : SceneTest
         m_pMyChar.m_wRewardFishCount = 5;
         Tap("reward_btn");
         Assert.Equal((true, false), (Shown("Secret_btn"), Shown("Secret_off_btn")));
-        Assert.Equal((FightingScene.SELECT_SCCESS, 1), (m_pUI.m_wSelectType, m_pMyChar.m_QuestCount));
+        Assert.Equal((FightingScene.SELECT_SUCCESS, 1), (m_pUI.m_wSelectType, m_pMyChar.m_QuestCount));
         Assert.True(new MyChar().m_flagOpenSecret);
 
         Tap("Select_OK_btn");
@@ -224,11 +224,11 @@ public class SceneTests : SceneTest
 
         Tap("MessagePopup_Close");
         m_pMyChar.m_flagOpenSecret = true;
-        m_pMyChar.m_wSecretOpenEndTimestamp = DateTime.Now.AddSeconds(600);
+        m_pMyChar.m_SecretOpenEndTimestamp = DateTime.Now.AddSeconds(600);
         Tap("Secret_off_btn");
         Assert.False(Shown("MessagePopup"));
 
-        m_pMyChar.m_wSecretOpenEndTimestamp = DateTime.Now.AddSeconds(-1);
+        m_pMyChar.m_SecretOpenEndTimestamp = DateTime.Now.AddSeconds(-1);
         m_pMyChar.SaveFlagOpenSecret();
         Tap("Secret_off_btn");
         Assert.Equal((false, false), (m_pMyChar.m_flagOpenSecret, new MyChar().m_flagOpenSecret));
