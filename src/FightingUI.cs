@@ -518,14 +518,14 @@ public partial class FightingUI : UIBase
             case "Ad_shop_btn":
                 {
                     SingleTon.MyChar.m_flagViewShopAD = true;
-                    GlobalData.OnFXSoundPlay(4, gameObject, 1f);
+                    GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
                     SingleTon.MyChar.m_szSceneName = "Fishing";
                     GlobalData.OnNextScene("Shop", false, "Fishing");
                 }
                 break;
             case "Shop_btn":
                 {
-                    GlobalData.OnFXSoundPlay(4, gameObject, 1f);
+                    GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
                     if (pGameObject.name == "Shop_btn")
                     {
                         GlobalData.g_IsOnMenu = false;
@@ -551,7 +551,7 @@ public partial class FightingUI : UIBase
                 break;
             case "Aqua_btn":
                 {
-                    GlobalData.OnFXSoundPlay(4, gameObject, 1f);
+                    GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
                     GlobalData.g_IsOnMenu = false;
                     GlobalData.OnNextScene("Aqua_select", false, "Fishing");
                 }
@@ -566,7 +566,7 @@ public partial class FightingUI : UIBase
                     }
                     else
                     {
-                        GlobalData.OnFXSoundPlay(4, gameObject, 1f);
+                        GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
                         Singleton<FHADs>.Instance.m_AdCombine.Combine_Show(AD_TYPE.BANNER, ADMOB_TYPE.BAND, false);
 
                         GlobalData.OnNextScene("Aqua_select", false, "Fishing");
@@ -1126,7 +1126,7 @@ public partial class FightingUI : UIBase
                         {
                             if (Social.localUser.authenticated)
                             {
-                                GlobalData.OnFXSoundPlay(4, gameObject, 1f);
+                                GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1f);
                                 GlobalData.g_IsOnMenu = false;
                                 GlobalData.OnNextScene("Multi_ready", false, "Fishing");
                             }
@@ -1401,10 +1401,10 @@ public partial class FightingUI : UIBase
                 break;
         }
 
-        // Every tap that reaches this point plays click sound 4, except the sound toggle itself,
+        // Every tap that reaches this point plays the click sound, except the sound toggle itself,
         // so the toggle stays silent when muting.
         if (!(pGameObject.name == "SoundOffBtn"))
-            GlobalData.OnFXSoundPlay(4, gameObject, 1.0f);
+            GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1.0f);
 
         // Base handling runs last, after this class has finished reacting to the tap.
         base.OnUIEventResult(pGameObject);
