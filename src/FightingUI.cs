@@ -1,6 +1,4 @@
-using LitJson;
 using System;
-using System.Security.Cryptography;
 using UnityEngine;
 
 public partial class FightingUI : UIBase
@@ -990,13 +988,13 @@ public partial class FightingUI : UIBase
                         float fMinutes = m_pMyChar.m_wLureEffectTime / 60f;
                         if (fMinutes < 1)
                         {
-                            OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate((ushort)58, m_pMyChar.m_wLanguage) + "50%",
-                            GlobalData.g_UITemplateMgr.GetTemplate((ushort)146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate((ushort)148, m_pMyChar.m_wLanguage) + "", 0, true);
+                            OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate(58, m_pMyChar.m_wLanguage) + "50%",
+                            GlobalData.g_UITemplateMgr.GetTemplate(146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate(148, m_pMyChar.m_wLanguage), 0, true);
                         }
                         else
                         {
-                            OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate((ushort)58, m_pMyChar.m_wLanguage) + "50%",
-                            string.Format(GlobalData.g_UITemplateMgr.GetTemplate((ushort)146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate((ushort)147, m_pMyChar.m_wLanguage), (int)fMinutes), 0, true);
+                            OpenTextPopup(GlobalData.g_UITemplateMgr.GetTemplate(58, m_pMyChar.m_wLanguage) + "50%",
+                            string.Format(GlobalData.g_UITemplateMgr.GetTemplate(146, m_pMyChar.m_wLanguage) + " : " + GlobalData.g_UITemplateMgr.GetTemplate(147, m_pMyChar.m_wLanguage), (int)fMinutes), 0, true);
                         }
                     }
                 }
@@ -1171,7 +1169,7 @@ public partial class FightingUI : UIBase
                     {
                         if (SingleTon.MyChar.m_wLevel < 10)
                         {
-                            m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate((ushort)71);
+                            m_pMessageTemplate = GlobalData.g_MessageTemplateMgr.GetTemplate(71);
                         }
                         else
                         {
@@ -1403,7 +1401,7 @@ public partial class FightingUI : UIBase
 
         // Every tap that reaches this point plays the click sound, except the sound toggle itself,
         // so the toggle stays silent when muting.
-        if (!(pGameObject.name == "SoundOffBtn"))
+        if (pGameObject.name != "SoundOffBtn")
             GlobalData.OnFXSoundPlay((int)SOUND_LIST.SFX_CLICK, gameObject, 1.0f);
 
         // Base handling runs last, after this class has finished reacting to the tap.
